@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using ObriTix.Common;
-using ObriTix.Common.Constants;
+using static ObriTix.Common.Constants;
 using ObriTix.Properties;
 using ObriTix.Setting;
 

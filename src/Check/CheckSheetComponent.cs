@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ObriTix.Common;
-using ObriTix.Common.Constants;
+using static ObriTix.Common.Constants;
 using ObriTix.Properties;
 using ObriTix.Setting;
 

@@ -25,6 +25,10 @@ namespace ObriTix.Forms
             /// <summary>操作説明</summary>
             [EnumExtention.Name("操作説明")]
             Operation = 1,
+
+            /// <summary>エラー説明</summary>
+            [EnumExtention.Name("エラー説明")]
+            Error = 2,
         }
 
         /// <summary>
@@ -38,7 +42,8 @@ namespace ObriTix.Forms
         private Dictionary<ViewTypes, string> ViewRtfs { get; set; } = new Dictionary<ViewTypes, string>()
         {
             {  ViewTypes.Formula, "FormulaExplain.rtf" },
-            {  ViewTypes.Operation, "OperationExplain.rtf" }
+            {  ViewTypes.Operation, "OperationExplain.rtf" },
+            {  ViewTypes.Error, "ErrorExplain.rtf" }
         };
 
         /// <summary>
