@@ -338,9 +338,8 @@ namespace ObriTix.Forms
                     // searching, then the 1-based file number, e.g. 3 for the third of 10 files.
                     worker.ReportProgress(0, "フォルダー検索中...");
 
-                    // With a three-letter extension, Directory.GetFiles("*.xls") also matches
-                    // longer extensions such as .xlsx and .xlsm.
-                    checkFiles.AddRange(Directory.GetFiles(param.CheckPath, "*.xls", param.FolderSearchOption));
+                    // "*.xls*" finds .xls, .xlsx and .xlsm on Windows and under Mono alike.
+                    checkFiles.AddRange(Directory.GetFiles(param.CheckPath, "*.xls*", param.FolderSearchOption));
 
                     worker.ReportProgress(0, "フォルダー検索済" + Environment.NewLine);
 

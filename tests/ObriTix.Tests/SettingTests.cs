@@ -2,6 +2,9 @@ using ObriTix.Common;
 using ObriTix.Setting;
 using Xunit;
 
+// The tests that create forms share Mono's one Windows Forms driver, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ObriTix.Tests
 {
     /// <summary>
