@@ -31,5 +31,25 @@ namespace ObriTix.Tests
                 Assert.Equal("エラーリスト", form.Text);
             }
         }
+
+        [Fact]
+        public void HelpWindowsShowTheirDocuments()
+        {
+            var windows = new (Form Form, string Title, string Line)[]
+            {
+                (new ExplainForm(ExplainForm.ViewTypes.Formula), "計算式説明", "W (幅)、H (高さ)、数値、+ - * / と括弧 ( ) が使えます。例: (W+H)/2-10"),
+                (new ExplainForm(ExplainForm.ViewTypes.Operation), "操作説明", "[閉じる] で終了します。チェック中は閉じられません。"),
+                (new ErrorExplainForm(), "エラー説明", "同じシートに同じIDが二回以上あります。重複した行を直して下さい。"),
+            };
+            foreach (var window in windows)
+            {
+                using (var form = window.Form)
+                {
+                    form.Show();
+                    Assert.Equal(window.Title, form.Text);
+                    Assert.Contains(window.Line, form.Controls.OfType<RichTextBox>().Single().Lines);
+                }
+            }
+        }
     }
 }
