@@ -40,11 +40,10 @@ namespace ObriTix.Tests
                     this.Row("構成", r++, position == 1 ? areas[a] : "", position.ToString(), position <= 2 ? "F1" : "F2");
                 }
             }
-            foreach (string frameId in new[] { "F1", "F2" })
+            for (int row = 1; row <= 2; row++)
             {
-                int row = frameId == "F1" ? 1 : 2;
-                this.Row("共通フレーム", row, frameId, "50", "1.5", "10", "1", "1", "100");
-                this.Row("個別フレーム", row, frameId, "50", "0.5", "1.5", "2.3", "2.3", "10");
+                this.Row("共通フレーム", row, "F" + row, "50", "1.5", "10", "1", "1", "100");
+                this.Row("個別フレーム", row, "F" + row, "50", "0.5", "1.5", "2.3", "2.3", "10");
             }
             if (wh)
             {
