@@ -229,8 +229,7 @@ namespace ObriTix.Check
             // 文字列長が規定を超えていないか
             if (ValueCheck.InMaxLength(this.FrameTypeID, len) == false)
             {
-                // This reports ERROR_LENGTH, while the check is the maximum-length one.
-                this.ResultInfo.AddError(ErrorTypes.Error, this.DefSheetName, CheckItems.Length, Resources.ERROR_LENGTH, buf, len);
+                this.ResultInfo.AddError(ErrorTypes.Error, this.DefSheetName, CheckItems.Length, Resources.ERROR_INMAXLENGTH, buf, len);
                 rc = false;
             }
 

@@ -176,9 +176,7 @@ namespace ObriTix.Common
                             val = string.Empty;
                             break;
                         case CellType.Boolean:
-                            // This reads the formula cell's cached boolean, not the evaluated
-                            // cv.BooleanValue.
-                            val = Convert.ToString(cell.BooleanCellValue);
+                            val = Convert.ToString(cv.BooleanValue);
                             break;
                         case CellType.Numeric:
                             DataFormatter format2 = new DataFormatter();

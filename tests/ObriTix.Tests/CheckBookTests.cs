@@ -58,11 +58,22 @@ namespace ObriTix.Tests
         }
 
         [Fact]
+        public void FormulaCellsReadTheirEvaluatedValue()
+        {
+            var wb = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            wb.CreateSheet("形状入力").CreateRow(0).CreateCell(0).SetCellFormula("1=1");
+            var sheet = new ExcelSheet(wb, "formula.xlsx");
+            sheet.SetActiveSheet(0);
+            Assert.Equal("True", sheet.GetCellValue("A1"));
+        }
+
+        [Fact]
         public void AreaSheetRules()
         {
             const string area = "形状入力";
             AssertOnly(CheckChanged(n => n.Set(area, 0, 1, "A1")), area, CheckItems.IsDigit, "会社名（ID）は半角数字で入力して下さい.");
             AssertOnly(CheckChanged(n => n.Set(area, 0, 1, "012")), area, CheckItems.Length, "会社名（ID）は2文字以内で入力して下さい.");
+            AssertOnly(CheckChanged(n => n.Set(area, 6, 1, "123")), area, CheckItems.Length, "フレーム材質は2文字以内で入力して下さい.");
             AssertOnly(CheckChanged(n => n.Set(area, 3, 1, "01000000000")), area, CheckItems.Length, "窓種は12文字で入力して下さい.");
             AssertOnly(CheckChanged(n => n.Set(area, 2, 1, "P-1")), area, CheckItems.IsAlphaAndDigit, "商品シリーズ（ID）は半角英数字で入力して下さい.");
             AssertOnly(CheckChanged(n => n.Set(area, 1, 1, "")), area, CheckItems.NoInput, "商品シリーズが入力されていません.");
