@@ -179,12 +179,11 @@ namespace ObriTix.Check
             // StructTypeで種類を分ける H1or H2
             var frameAreaOptionStructCategoryLookup = FrameAreaOptionList.ToLookup(n => n.StructType);
 
-            // This list is shared by Wh1 and Wh2, so the same frame ID appearing once in each
-            // table is reported as a duplicate.
-            List<string> frameAreaOptionList = new List<string>();
-
             foreach (var frameAreaOptionStructCategory in frameAreaOptionStructCategoryLookup)
             {
+                // 枠ID重複はWH1、WH2の表毎に確認
+                List<string> frameAreaOptionList = new List<string>();
+
                 foreach (var frameAreaOption in frameAreaOptionStructCategory)
                 {
                     // 接点数

@@ -112,7 +112,8 @@ namespace ObriTix.Tests
             AssertOnly(CheckChanged(n => n.Set("パネルデータ", 1, 1, "3"), Ph), "パネルデータ", CheckItems.Constant, "構成タイプ[A1]のパネル表面材は\"1\",\"2\"のいずれかを入力して下さい.");
             AssertOnly(CheckChanged(n => n.Set("パネルデータ", 1, 7, "1.5"), Ph), "パネルデータ", CheckItems.IsDigit, "構成タイプ[A1]のPhは半角数字で入力して下さい.");
             AssertOnly(CheckChanged(n => n.Set("接点定義", 1, 1, "x"), Wh), "接点定義", CheckItems.IsDigit, "構成TypeWH1[A1]の接点数は半角数字で入力して下さい.");
-            AssertHas(CheckChanged(n => n.Set("接点定義", 4, 0, "A1"), Wh), "接点定義", CheckItems.Duplicate, "接点定義シートの構成TypeWH2[A1]が重複しています.");
+            AssertOnly(CheckChanged(n => n.Row("接点定義", 5, "A2", "1", "0", "0"), Wh), "接点定義", CheckItems.Duplicate, "接点定義シートの構成TypeWH2[A2]が重複しています.");
+            AssertOnly(CheckChanged(n => n.Row("接点定義", 5, "A1", "1", "0", "0"), Wh), "構成", CheckItems.CrossCheck, "構成TypeWH2[A1]の断面位置が構成TypeWH2の納まりと一致しません.");
             AssertOnly(CheckChanged(n => n.Set("接点定義", 3, 0, ""), Wh), "接点定義", CheckItems.SheetExist, "シート[接点定義]の書式が正しくありません.");
         }
 
