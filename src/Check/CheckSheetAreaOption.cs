@@ -182,7 +182,7 @@ namespace ObriTix.Check
             foreach (var frameAreaOptionStructCategory in frameAreaOptionStructCategoryLookup)
             {
                 // 枠ID重複はWH1、WH2の表毎に確認
-                List<string> frameAreaOptionList = new List<string>();
+                List<string> frameAreaIDList = new List<string>();
 
                 foreach (var frameAreaOption in frameAreaOptionStructCategory)
                 {
@@ -227,7 +227,7 @@ namespace ObriTix.Check
                     }
 
                     // 枠ID重複
-                    if (frameAreaOptionList.Contains(frameAreaOption.FrameAreaID))
+                    if (frameAreaIDList.Contains(frameAreaOption.FrameAreaID))
                     {
                         name = string.Format("{0}[{1}]", frameAreaOptionStructCategory.Key.GetName(), frameAreaOption.FrameAreaID);
                         ResultInfo.AddError(Constants.ErrorTypes.Error, DefSheetName, Constants.CheckItems.Duplicate, Resources.ERROR_DUPLICATE, DefSheetName, name);
@@ -235,7 +235,7 @@ namespace ObriTix.Check
                     }
                     else
                     {
-                        frameAreaOptionList.Add(frameAreaOption.FrameAreaID);
+                        frameAreaIDList.Add(frameAreaOption.FrameAreaID);
                     }
                 }
             }

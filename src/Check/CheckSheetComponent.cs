@@ -86,10 +86,10 @@ namespace ObriTix.Check
             }
 
             // 構成タイプ単位でチェック
-            var looktup = this.ComponentList.ToLookup(n => n.FrameAreaID);
+            var lookup = this.ComponentList.ToLookup(n => n.FrameAreaID);
             // Each area gets a fresh expected-position list, because CheckSequence counts hits on
             // the list.
-            foreach (IGrouping<string, Component> group in looktup)
+            foreach (IGrouping<string, Component> group in lookup)
             {
                 List<SequenceCheck> sequenceCheckList = this.GetSequenceCheckList();
 
@@ -216,8 +216,8 @@ namespace ObriTix.Check
         private StructTypes CheckSequenceList(List<SequenceCheck> sequenceCheckList)
         {
             StructTypes rc = StructTypes.None;
-            var looktup = sequenceCheckList.ToLookup(n => n.StructType);
-            foreach (IGrouping<StructTypes, SequenceCheck> group in looktup)
+            var lookup = sequenceCheckList.ToLookup(n => n.StructType);
+            foreach (IGrouping<StructTypes, SequenceCheck> group in lookup)
             {
                 if (group.Count() == group.Count(n => n.Count == 1))
                 {
@@ -229,7 +229,7 @@ namespace ObriTix.Check
             // When there is more than one pattern, a positions used outside the matched pattern
             // rejects it. For example, Wh1 {1,2} and Wh2 {1,2,3} with positions 1, 2 and 3: Wh1 is
             // complete, but 3 belongs only to Wh2, so the result is None.
-            if (looktup.Count > 1 && rc != StructTypes.None)
+            if (lookup.Count > 1 && rc != StructTypes.None)
             {
                 int countAll = sequenceCheckList.Where(n => n.Count == 1).Select(n => n.Sequence).Distinct().Count();
                 int countStruct = sequenceCheckList.Where(n => n.Count == 1 && n.StructType == rc).Select(n => n.Sequence).Distinct().Count();

@@ -58,7 +58,7 @@ namespace ObriTix.Check
 
             // 定数の取得
             int startRow = frameDataStructure.GetInt("framePanelData.start.row");
-            int fameAreaIDCol = frameDataStructure.GetInt("framePanelData.frameAreaId.col");
+            int frameAreaIDCol = frameDataStructure.GetInt("framePanelData.frameAreaId.col");
             int panelMaterialTypeCol = frameDataStructure.GetInt("framePanelData.panelSurfaceMaterialTypeID.col");
             int panelMaterialThicknessCol = frameDataStructure.GetInt("framePanelData.panelSurfaceMaterialThickness.col");
             int baseMaterialTypeCol = frameDataStructure.GetInt("framePanelData.baseMaterialTypeID.col");
@@ -75,11 +75,11 @@ namespace ObriTix.Check
 
             while (true)
             {
-                string FrameAreaID = GetCellValue(row, fameAreaIDCol);
+                string frameAreaID = GetCellValue(row, frameAreaIDCol);
 
                 // The first row with an empty or whitespace ID ends the table, so a blank row in
                 // the middle hides every row below it.
-                if (string.IsNullOrWhiteSpace(FrameAreaID))
+                if (string.IsNullOrWhiteSpace(frameAreaID))
                 {
                     break;
                 }
@@ -88,7 +88,7 @@ namespace ObriTix.Check
                 // records no errors and always returns true.
                 FramePanelData framePanelData = new FramePanelData();
 
-                framePanelData.FrameAreaID = FrameAreaID;
+                framePanelData.FrameAreaID = frameAreaID;
                 framePanelData.PanelSurfaceMaterialTypeID = GetCellValue(row, panelMaterialTypeCol);
                 framePanelData.PanelSurfaceMaterialThickness = GetCellValue(row, panelMaterialThicknessCol);
                 framePanelData.BaseMaterialTypeID = GetCellValue(row, baseMaterialTypeCol);
@@ -116,7 +116,7 @@ namespace ObriTix.Check
             string[] keys = new string[] { };
             // IDs already seen in this sheet; the first row with a given ID is accepted and every
             // later row with the same ID is reported as a duplicate.
-            List<string> framWidthList = new List<string>();
+            List<string> frameAreaIDList = new List<string>();
 
             foreach (FramePanelData framePanelData in FramePanelDataList)
             {
@@ -193,7 +193,7 @@ namespace ObriTix.Check
                 }
 
                 // 形状入力の構成タイプID
-                if (framWidthList.Contains(framePanelData.FrameAreaID))
+                if (frameAreaIDList.Contains(framePanelData.FrameAreaID))
                 {
                     name = string.Format("構成タイプ[{0}]", framePanelData.FrameAreaID);
                     ResultInfo.AddError(Constants.ErrorTypes.Error, DefSheetName, Constants.CheckItems.Duplicate, Resources.ERROR_DUPLICATE, DefSheetName, name);
@@ -201,7 +201,7 @@ namespace ObriTix.Check
                 }
                 else
                 {
-                    framWidthList.Add(framePanelData.FrameAreaID);
+                    frameAreaIDList.Add(framePanelData.FrameAreaID);
                 }
             }
 
@@ -305,7 +305,7 @@ namespace ObriTix.Check
         {
             bool ret = true;
             string name = string.Empty;
-            List<string> framWidthList = new List<string>();
+            List<string> frameIDList = new List<string>();
 
             foreach (Frame frame in FrameList)
             {
@@ -384,7 +384,7 @@ namespace ObriTix.Check
                 }
 
                 // 形状入力の断面タイプID
-                if (framWidthList.Contains(frame.FrameID))
+                if (frameIDList.Contains(frame.FrameID))
                 {
                     name = string.Format("断面タイプ[{0}]", frame.FrameID);
                     ResultInfo.AddError(Constants.ErrorTypes.Error, DefSheetName, Constants.CheckItems.Duplicate, Resources.ERROR_DUPLICATE, DefSheetName, name);
@@ -392,7 +392,7 @@ namespace ObriTix.Check
                 }
                 else
                 {
-                    framWidthList.Add(frame.FrameID);
+                    frameIDList.Add(frame.FrameID);
                 }
             }
 
@@ -495,7 +495,7 @@ namespace ObriTix.Check
         {
             bool ret = true;
             string name = string.Empty;
-            List<string> framWidthList = new List<string>();
+            List<string> frameIDList = new List<string>();
 
             foreach (FrameSpecific frameSpecific in FrameSpecificList)
             {
@@ -563,7 +563,7 @@ namespace ObriTix.Check
                 }
 
                 // 形状入力の断面タイプID
-                if (framWidthList.Contains(frameSpecific.FrameID))
+                if (frameIDList.Contains(frameSpecific.FrameID))
                 {
                     name = string.Format("断面タイプ[{0}]", frameSpecific.FrameID);
                     ResultInfo.AddError(Constants.ErrorTypes.Error, DefSheetName, Constants.CheckItems.Duplicate, Resources.ERROR_DUPLICATE, DefSheetName, name);
@@ -571,7 +571,7 @@ namespace ObriTix.Check
                 }
                 else
                 {
-                    framWidthList.Add(frameSpecific.FrameID);
+                    frameIDList.Add(frameSpecific.FrameID);
                 }
             }
 
