@@ -250,7 +250,7 @@ namespace ObriTix.Check
 
             // 非公開
             buf = "非公開";
-            items = new string[] { "t", "c" };
+            items = new string[] { SECRET_OFF, SECRET_ON };
             if (ValueCheck.ContainKey(this.Secret, items) == false)
             {
                 this.ResultInfo.AddError(ErrorTypes.Error, this.DefSheetName, CheckItems.Constant, Resources.ERROR_CONST, buf, ValueCheck.ToKeysString(items));
@@ -259,7 +259,7 @@ namespace ObriTix.Check
 
             // 登録条件
             buf = "登録条件";
-            items = new string[] { "1", "2", "3", "4", "5"};
+            items = new string[] { CALC_SUBJECT_NEW, CALC_SUBJECT_COVER, CALC_SUBJECT_DOUBLE, CALC_SUBJECT_DOUBLE_INNER_WINDOW, CALC_SUBJECT_SPECIFIC };
             if (ValueCheck.ContainKey(this.CoverType, items) == false)
             {
                 this.ResultInfo.AddError(ErrorTypes.Error, this.DefSheetName, CheckItems.Constant, Resources.ERROR_CONST, buf, ValueCheck.ToKeysString(items));
@@ -267,7 +267,7 @@ namespace ObriTix.Check
             }
             // Cover type 5 requires as many glazing IDs as the window type definition asks for, up
             // to two. WindowTypeFrameDef must be set before Check is called.
-            if (this.CoverType == "5")
+            if (this.CoverType == CALC_SUBJECT_SPECIFIC)
             {
                 if (this.WindowTypeFrameDef.GlazingIDNum >= 1)
                 {

@@ -85,7 +85,7 @@ namespace ObriTix.Common
         /// CoverType with "5" to decide whether the specific-frame sheet is needed.
         /// </summary>
         public const string CALC_SUBJECT_NEW = "1";
-        public const string CALC_SUCJECT_COVER = "2";
+        public const string CALC_SUBJECT_COVER = "2";
         public const string CALC_SUBJECT_DOUBLE = "3";
         public const string CALC_SUBJECT_DOUBLE_INNER_WINDOW = "4";
         public const string CALC_SUBJECT_SPECIFIC = "5";

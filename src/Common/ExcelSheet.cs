@@ -133,7 +133,7 @@ namespace ObriTix.Common
         {
             // Takes an A1-style address such as "B3", which becomes zero-based row 2, column 1.
             CellReference cr = new CellReference(location);
-            return this.GetCellValue(cr.Row, (int)cr.Col);
+            return this.GetCellValue(cr.Row, cr.Col);
         }
         /// <summary>
         /// Always returns a string and never null. A missing row or cell, a blank, an error value

@@ -35,7 +35,7 @@ namespace ObriTix.Common
             // Leading digits may be omitted, so ".5" passes, but "5." and any sign do not; the
             // whitespace guard above also rejects the empty string, which this pattern alone would
             // accept.
-            return Regex.IsMatch(value.ToString(), @"^[0-9]*(\.[0-9]+)?$");
+            return Regex.IsMatch(value, @"^[0-9]*(\.[0-9]+)?$");
         }
 
         /// <summary>
