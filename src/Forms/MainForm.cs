@@ -487,7 +487,7 @@ namespace ObriTix.Forms
         }
 
         /// <summary>
-        /// エラー本レファレンスを押下時
+        /// エラー説明を押下時
         /// </summary>
         /// <param name="sender">オブジェクト</param>
         /// <param name="e">イベントパラメータ</param>
